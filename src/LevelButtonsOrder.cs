@@ -8,6 +8,15 @@ public class LevelButtonsOrder : MonoBehaviour
 	private static float buttonWidth = 343.0f;
 	private static float buttonDistance = 16.0f;
 
+	private void Update()
+	{
+		if (setOrder)
+		{
+			setOrder = false;
+			SetOrder();
+		}
+	}
+
 	private void SetOrder()
 	{
 		for (int levelIndex = 1; levelIndex <= LevelsManager.maxLevelIndex; levelIndex++)

@@ -65,6 +65,7 @@ public class PauseMenu : MonoBehaviour
 
     public void OnPurchaseButtonClick()
 	{
+		BillingManager.OnPurchaseButtonClick();
 	}
     
     public void OnSkipButtonClick()

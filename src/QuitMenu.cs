@@ -1,6 +1,5 @@
 using DoozyUI;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 public class QuitMenu : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using DarkTonic.MasterAudio;
 using QuickEngine.Extensions;
 using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
