@@ -9,9 +9,9 @@ namespace UnityEngine
 
     public enum DeviceOrientation { Unknown, LandscapeLeft, LandscapeRight }
 
-    public enum RuntimePlatform { WindowsEditor, OSXEditor, WindowsPlayer, IPhonePlayer, Android }
+    public enum RuntimePlatform { WindowsEditor, IPhonePlayer, Android }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Input
     {

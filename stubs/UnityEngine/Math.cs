@@ -58,8 +58,6 @@ namespace UnityEngine
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
-        public override string ToString() { return $"({x}, {y})"; }
     }
 
     public struct Vector3
@@ -97,8 +95,6 @@ namespace UnityEngine
         public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 
         public static Vector3 operator *(Vector3 a, float d) { return d * a; }
-
-        public override string ToString() { return $"({x}, {y}, {z})"; }
     }
 
     public struct Color
@@ -131,8 +127,6 @@ namespace UnityEngine
         {
             return new Color(from.r + (to.r - from.r) * t, from.g + (to.g - from.g) * t, from.b + (to.b - from.b) * t, from.a + (to.a - from.a) * t);
         }
-
-        public override string ToString() { return $"RGBA({r}, {g}, {b}, {a})"; }
     }
 
     public static class Mathf

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
     public enum ForceMode2D { Force, Impulse }
 
-    public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4, FreezeAll = 7 }
+    public enum RigidbodyConstraints2D { None, FreezeAll }
 
     public class Rigidbody2D : Component
     {
