@@ -42,7 +42,7 @@ public static class AdManager
 	{
 		int openLevelIndex = LevelsManager.GetOpenLevelIndex();
 		return !IsAdsDisabled() && openLevelIndex >= RemoteManager.AdLevelIndex
-			&& PrefsManager.LoadAdLockLiftedLevelIndex() != openLevelIndex;
+			&& !IsPremiumLevel(openLevelIndex) && PrefsManager.LoadAdLockLiftedLevelIndex() != openLevelIndex;
 	}
 
 	public static void DisableAndHideAdLock()
@@ -93,11 +93,17 @@ public static class AdManager
 	}
 
 	/// <summary>
-	/// A completed video skips the level.
+	/// A completed video skips the level, and the next one is requested.
 	/// </summary>
 	public static bool ShowRewardedVideo()
 	{
-		return FyberManager.rewardedVideo.Show(GameManager.OnLevelSkipped);
+		return FyberManager.rewardedVideo.Show(OnRewardedVideoFinished);
+	}
+
+	private static void OnRewardedVideoFinished()
+	{
+		GameManager.OnLevelSkipped();
+		RequestRewardedVideo();
 	}
 
 	public static void RequestRewardedVideo()

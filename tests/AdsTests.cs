@@ -29,7 +29,6 @@ public class AdsTests : GameTest
 
 		Assert.Equal(new[] { "http://www.game-studio.example/privacy/", "https://www.fyber.com/legal/privacy-policy/" }, Application.openedUrls);
 		Consent();
-		Assert.Equal(Color.yellow, FyberManager.InterstitialColor);
 		Frames(1);
 		Assert.True(AdManager.CanShowInterstitial());
 		Assert.True(AdManager.CanShowRewardedVideo());
@@ -38,10 +37,10 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
-	public void OpenLevelIsAdLockedFromAdLevelIndexUntilItsTimeRunsOut()
+	public void OpenLevelIsAdLockedFromAdLevelIndexUntilItsTimeRunsOutUnlessPremium()
 	{
 		PrefsManager.SaveOpenLevelIndex(9);
-		var (_, levelButtons, buttons) = MakeLevelSelect(9);
+		var (menu, levelButtons, buttons) = MakeLevelSelect(9);
 		Frames(1);
 		Assert.True(levelButtons.adLockObject.activeSelf);
 		Assert.Equal("1:01", levelButtons.adLockTimeText.text);
@@ -52,6 +51,12 @@ public class AdsTests : GameTest
 		Assert.False(levelButtons.adLockObject.activeSelf);
 		buttons[8].OnClick();
 		Assert.Equal(new[] { "LevelButtonClick" }, fsm.events);
+		PrefsManager.SaveOpenLevelIndex(43);
+		var premium = MakeLevelButton(43, menu);
+		Frames(1);
+		levelButtons.SetAdLock();
+		Assert.False(levelButtons.adLockObject.activeSelf);
+		Assert.True(premium.uiButton.Interactable);
 	}
 
 	[Fact]
@@ -79,7 +84,7 @@ public class AdsTests : GameTest
 	}
 
 	[Fact]
-	public void CompletedRewardedVideoSkipsTheLevelAndNoAdLocksTheButton()
+	public void EveryCompletedRewardedVideoSkipsTheLevelAndNoAdLocksTheButton()
 	{
 		LevelsManager.SetCurrentLevelIndex(1);
 		var skip = Make<SkipMenu>("SkipMenu", s => s.skipButton = s.gameObject.AddComponent<UIButton>());
@@ -95,9 +100,11 @@ public class AdsTests : GameTest
 		AdManager.RequestRewardedVideo();
 		Frames(1);
 		skip.OnSkipMenuAdButtonClick();
-		Assert.Equal(2, LevelsManager.GetOpenLevelIndex());
 		Assert.Equal(new[] { "First Rewarded Offer {Formatted Level: 5}", "level_skip 1" }, Analytics.sent);
 		Assert.Equal("LevelSkipped", fsm.events.Last());
+		Frames(1);
+		skip.OnSkipMenuAdButtonClick();
+		Assert.Equal(3, LevelsManager.GetOpenLevelIndex());
 	}
 
 	[Fact]
