@@ -10,8 +10,10 @@ public class Candy : MonoBehaviour {
     }
 
     public void OnCollisionEnter2D(Collision2D collision) {
-        // Only the player's body counts; any other body hitting the candy is ignored.
-        if (collision.rigidbody == playerBody) {
+        // Only the player's body counts, and only while the candy is enabled: BilliardPocket
+        // disables it while it grows, and an eaten candy disables itself so it passes one level.
+        if (enabled && collision.rigidbody == playerBody) {
+            enabled = false;
             DarkTonic.MasterAudio.MasterAudio.PlaySoundAndForget("Nyam");
             GameManager.OnLevelPassed();
         }

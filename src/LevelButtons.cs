@@ -28,13 +28,14 @@ public class LevelButtons : MonoBehaviour
 
 	/// <summary>
 	/// The first OnEnable runs before Start has measured the scroll, so positioning waits for
-	/// Start.
+	/// Start. Later enables also set the ad lock, because the open level may have advanced.
 	/// </summary>
 	private void OnEnable()
 	{
 		if (scrollInited)
 		{
 			SetScroll();
+			SetAdLock();
 		}
 	}
 

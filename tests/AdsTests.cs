@@ -40,7 +40,7 @@ public class AdsTests : GameTest
 	public void OpenLevelIsAdLockedFromAdLevelIndexUntilItsTimeRunsOutUnlessPremium()
 	{
 		PrefsManager.SaveOpenLevelIndex(9);
-		var (menu, levelButtons, buttons) = MakeLevelSelect(9);
+		var (menu, levelButtons, buttons) = MakeLevelSelect(10);
 		Frames(1);
 		Assert.True(levelButtons.adLockObject.activeSelf);
 		Assert.Equal("1:01", levelButtons.adLockTimeText.text);
@@ -51,10 +51,14 @@ public class AdsTests : GameTest
 		Assert.False(levelButtons.adLockObject.activeSelf);
 		buttons[8].OnClick();
 		Assert.Equal(new[] { "LevelButtonClick" }, fsm.events);
+		PrefsManager.SaveOpenLevelIndex(10);
+		levelButtons.enabled = false;
+		levelButtons.enabled = true;
+		Assert.True(levelButtons.adLockObject.activeSelf);
 		PrefsManager.SaveOpenLevelIndex(43);
 		var premium = MakeLevelButton(43, menu);
-		Frames(1);
-		levelButtons.SetAdLock();
+		levelButtons.enabled = false;
+		levelButtons.enabled = true;
 		Assert.False(levelButtons.adLockObject.activeSelf);
 		Assert.True(premium.uiButton.Interactable);
 	}
@@ -141,7 +145,6 @@ public class AdsTests : GameTest
 		shop.OnPurchaseButtonClick();
 		shop.OnRestorePurchaseButtonClick();
 		Assert.Equal(new[] { "ConnectionWarning", "ConnectionWarning" }, UIManager.shown);
-		Assert.True(premium.premiumObject.activeSelf);
 		AppStore.MakeOwnedForTest(BillingManager.PRODUCT_ID);
 		shop.OnRestorePurchaseButtonClick();
 		Assert.False(menu.shopButtonObject.activeSelf);

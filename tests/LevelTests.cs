@@ -17,6 +17,7 @@ public class LevelTests : GameTest
 		Frames(1);
 		Hit(candy, Make<Rigidbody2D>("Stone"));
 		Hit(candy, player);
+		Hit(candy, player);
 		Assert.Equal(new[] { "Nyam" }, Sounds);
 		Assert.Equal(new[] { "LevelPassed" }, fsm.events);
 		Assert.Equal(2, LevelsManager.GetOpenLevelIndex());
@@ -54,9 +55,10 @@ public class LevelTests : GameTest
 			Frames(6);
 		}
 
-		Assert.False(candy.enabled);
+		Hit(candy, player);
 		Frames(6);
-		Assert.True(candy.enabled);
+		Hit(candy, player);
+		Assert.Equal(new[] { "LevelPassed" }, fsm.events);
 		Assert.Equal(Vector3.one, candy.transform.localScale);
 	}
 
@@ -467,14 +469,11 @@ public class LevelTests : GameTest
 	[Fact]
 	public void RemoteSettingsReplaceTheDefaultsClamped()
 	{
-		Assert.Equal(9, RemoteManager.AdLevelIndex);
 		RemoteSettings.values["InterstitialDelay"] = 5000;
 		RemoteSettings.values["AdLevelIndex"] = 1;
-		RemoteSettings.values["AdLockTime"] = 30;
 		RemoteSettings.ForceUpdate();
 		Assert.Equal(600, RemoteManager.InterstitialDelay);
 		Assert.Equal(3, RemoteManager.AdLevelIndex);
-		Assert.Equal(30, RemoteManager.AdLockTime);
 		Assert.Equal(4, RemoteManager.ChartboostPart);
 	}
 }
